@@ -6,7 +6,7 @@ namespace VgVwU
 {
 	internal static unsafe class Module1
 	{
-		[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+		[DllImport("khost", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern K_View_Basis* GetActiveView();
@@ -14,28 +14,28 @@ namespace VgVwU
 		/// <summary>
 		/// U1 marshals the return as a one-byte native bool, not a four-byte Win32 BOOL.
 		/// </summary>
-		[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+		[DllImport("khost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal static extern bool IsReadOnly(K_View_Basis* view);
 
-		[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+		[DllImport("khost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern void SetEnabled(K_Command* command, [MarshalAs(UnmanagedType.U1)] bool enabled);
 
-		[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+		[DllImport("khost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern int GetCount(K_List* list);
 
-		[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+		[DllImport("khost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern K_LStringW* GetAt(NativeStringArray* array, int index);
 
-		[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+		[DllImport("khost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
 		internal static extern char* GetBuffer(NativeWString* text);
